@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Base presenter that finds its View and calls OnRegister from Awake.
+/// </summary>
+public class ViewPresenter : MonoBehaviour
+{
+	public View view;
+
+	protected void Awake()
+	{
+		this.view = base.GetComponent<View>();
+		OnRegister ();
+	}
+
+	protected virtual void OnRegister(){
+		//for sub to override
+	}
+
+}
