@@ -110,6 +110,9 @@ public class MenuViewPresenter :MonoBehaviour
 			currentCar.Locked = false;
 			UpdateShowCarInfo (currentCar);
 			UpdateShowPlayerInfo (StartGame.instance.playerManager.player);
+		} else {
+			menuView.HintWindow (true);
+			menuView.carContainer.gameObject.SetActive (false);
 		}
 	}
 
