@@ -10,7 +10,7 @@ using Xunit;
 /// <summary>
 /// Each test starts the game as the host does, from an empty save folder, and reads what it prints.
 /// </summary>
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
 	protected readonly StringWriter output = new StringWriter ();
 
@@ -19,6 +19,13 @@ public abstract class GameTest
 		Console.SetOut (output);
 		Application.persistentDataPath = Path.Combine (Path.GetTempPath (), "CarGameTests", Guid.NewGuid ().ToString ());
 		Restart ();
+	}
+
+	public void Dispose()
+	{
+		if (Directory.Exists (Application.persistentDataPath)) {
+			Directory.Delete (Application.persistentDataPath, true);
+		}
 	}
 
 	/// <summary>
