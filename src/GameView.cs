@@ -33,6 +33,7 @@ public class GameView : MonoBehaviour
 
 	public bool start;
 	private int distance;
+	private Vector3 spawnPoint;
 
 	public event MenuView.ViewDelegate myClick;
 
@@ -52,11 +53,15 @@ public class GameView : MonoBehaviour
 		gameObject.AddComponent<GameViewPresenter> ();
 	}
 
+	void Start()
+	{
+		spawnPoint = GameObject.Find ("SpawnPoint").transform.position;
+	}
+
 	void Update()
 	{
 		if (start) {
-			Vector3 from = GameObject.Find ("SpawnPoint").transform.position;
-			distance = (int)Vector3.Distance (from, StartGame.instance.viewDic [CarViewPresenter.Vname].transform.position);
+			distance = (int)Vector3.Distance (spawnPoint, StartGame.instance.viewDic [CarViewPresenter.Vname].transform.position);
 			txt_CurrentDistance.text = distance.ToString ();
 		}
 	}
