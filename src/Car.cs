@@ -21,7 +21,7 @@ public class Car{
 		}
 	}
 	public void SetActive(bool active){
-		Locked = active;
+		Locked = !active;
 		PreviewLabs.PlayerPrefs.SetBool (STR_CARACTIVE + name, active);
 		PreviewLabs.PlayerPrefs.Flush ();
 	}

@@ -32,6 +32,8 @@ public class RuleTests : GameTest
 		cars = new CarManager ();
 		Assert.False (cars.cars [0].Locked || cars.cars [1].Locked);
 		Assert.True (cars.cars [2].Locked);
+		cars.cars [2].SetActive (true);
+		Assert.False (new CarManager ().cars [2].Locked);
 	}
 
 	[Fact]
