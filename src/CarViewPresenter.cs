@@ -29,19 +29,19 @@ public class CarViewPresenter : MonoBehaviour
 			// At exactly 0 lives the hit object is handed to the free-life window and the game is
 			// paused.
 			if (StartGame.instance.playerManager.player.car.life == 0) {
-				GameViewPresenter o1 = StartGame.instance.viewDic["GameView"] as GameViewPresenter;
+				GameViewPresenter o1 = StartGame.instance.viewDic[GameViewPresenter.Vname] as GameViewPresenter;
 				GameObject go = o as GameObject;
 				o1.gameView.start = false;
 				o1.ShowWindow (go);
 				StartGame.instance.gameManager.GameState = GameState.PAUSE;
 			}else if(StartGame.instance.playerManager.player.car.life < 0){
-				GameViewPresenter gameView = StartGame.instance.viewDic["GameView"] as GameViewPresenter;
+				GameViewPresenter gameView = StartGame.instance.viewDic[GameViewPresenter.Vname] as GameViewPresenter;
 				gameView.ShowOver ();
 				gameView.gameView.start = false;
 				StartGame.instance.gameManager.GameState = GameState.OVER;
 				StartGame.instance.gameManager.start = false;
 			}else if(StartGame.instance.playerManager.player.car.life > 0){
-				GameViewPresenter viewPresenter = StartGame.instance.viewDic["GameView"] as GameViewPresenter;
+				GameViewPresenter viewPresenter = StartGame.instance.viewDic[GameViewPresenter.Vname] as GameViewPresenter;
 				viewPresenter.Restart ();
 			}
 			break;

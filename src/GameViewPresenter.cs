@@ -139,7 +139,7 @@ public class GameViewPresenter :MonoBehaviour
 		StartGame.instance.playerManager.player.car.life--;
 
 		// Re-enables physics on the car registered under "CarView".
-		StartGame.instance.viewDic ["CarView"].gameObject.GetComponent<Rigidbody> ().isKinematic = false;
+		StartGame.instance.viewDic [CarViewPresenter.Vname].gameObject.GetComponent<Rigidbody> ().isKinematic = false;
 		gameView.txt_Life.text = StartGame.instance.playerManager.player.car.life.ToString ();
 		if (StartGame.instance.playerManager.player.car.life <= 0) {
 			gameView.txt_Life.text = 0 + string.Empty;

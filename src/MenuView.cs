@@ -95,7 +95,7 @@ public class MenuView: MonoBehaviour
 	{
 		// muteUI[0] is shown when "Mute" is true and muteUI[1] otherwise, so the array needs at
 		// least two sprites.
-		btn_BGM.GetComponent<Image>().sprite = PreviewLabs.PlayerPrefs.GetBool("Mute") ? muteUI[0] : muteUI[1];
+		btn_BGM.GetComponent<Image>().sprite = PreviewLabs.PlayerPrefs.GetBool(Set.STR_MUTE) ? muteUI[0] : muteUI[1];
 	
 	}
 
@@ -176,7 +176,7 @@ public class MenuView: MonoBehaviour
 			currentUI.SetActive (false);
 			// Refreshes the sound icon in case the mute setting changed while that window was
 			// open.
-			btn_BGM.GetComponent<Image>().sprite = PreviewLabs.PlayerPrefs.GetBool("Mute") ? muteUI[0] : muteUI[1];
+			btn_BGM.GetComponent<Image>().sprite = PreviewLabs.PlayerPrefs.GetBool(Set.STR_MUTE) ? muteUI[0] : muteUI[1];
 		}
 	}
 
@@ -187,7 +187,7 @@ public class MenuView: MonoBehaviour
 			myClick (ViewEvent.SetSound, null);
 		}
 		// Reads "Mute" after the event is raised so the icon reflects the toggled value.
-		btn_BGM.GetComponent<Image>().sprite = PreviewLabs.PlayerPrefs.GetBool("Mute") ? muteUI[0] : muteUI[1];
+		btn_BGM.GetComponent<Image>().sprite = PreviewLabs.PlayerPrefs.GetBool(Set.STR_MUTE) ? muteUI[0] : muteUI[1];
      
 	}
 	void OnBtnToMenuClick(){

@@ -23,10 +23,10 @@ public class MoreGame : MonoBehaviour {
     }
     private bool isMenu;
     public void Game1(){
-        GameManagerA.OpenDownload("com.shoot.strike.fire.war.wt");
+        GameManagerA.OpenDownload(AdsIds.game1);
 	}
 	public void Game2(){
-        GameManagerA.OpenDownload("com.sniper.shooter.killer.wl");
+        GameManagerA.OpenDownload(AdsIds.game2);
 	}
 	public void YES(){
 		Application.Quit ();
