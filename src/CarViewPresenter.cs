@@ -13,7 +13,7 @@ public class CarViewPresenter : MonoBehaviour
 	void Awake()
 	{
 		StartGame.instance.viewDic[Vname] = this;
-		this.carView = base.GetComponent<CarView> ();
+		carView = GetComponent<CarView> ();
 		carView.myClick += Execute;
 		// Max speed is taken from the player's car only in the "Play" scene, where that car is
 		// set.

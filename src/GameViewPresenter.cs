@@ -21,7 +21,7 @@ public class GameViewPresenter :MonoBehaviour
 		// Registers in Awake so collision handling in CarViewPresenter can find this presenter
 		// once the scene is running.
 		StartGame.instance.viewDic[Vname] = this;
-		this.gameView = base.GetComponent<GameView> ();
+		gameView = GetComponent<GameView> ();
 		gameView.myClick += Execute;
 	}
 
@@ -142,7 +142,7 @@ public class GameViewPresenter :MonoBehaviour
 		StartGame.instance.viewDic [CarViewPresenter.Vname].gameObject.GetComponent<Rigidbody> ().isKinematic = false;
 		gameView.txt_Life.text = StartGame.instance.playerManager.player.car.life.ToString ();
 		if (StartGame.instance.playerManager.player.car.life <= 0) {
-			gameView.txt_Life.text = 0 + string.Empty;
+			gameView.txt_Life.text = "0";
 		}
 	}
 }

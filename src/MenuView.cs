@@ -120,7 +120,7 @@ public class MenuView: MonoBehaviour
 		if (myClick != null) {
 			myClick (ViewEvent.FreeLife, null);
 		}
-		(btn_ADS.GetComponent<ImageScale> () as ImageScale).enabled = false;
+		btn_ADS.GetComponent<ImageScale> ().enabled = false;
 	}
 
 	void OnBtnFreeCosin(){

@@ -16,7 +16,7 @@ public class MenuViewPresenter :MonoBehaviour
 	void Awake()
 	{
 		StartGame.instance.viewDic[Vname] = this;
-		this.menuView = base.GetComponent<MenuView> ();
+		menuView = GetComponent<MenuView> ();
 		menuView.myClick += Execute;
 	}
 
@@ -132,11 +132,11 @@ public class MenuViewPresenter :MonoBehaviour
 			if (car.life < car.maxLife) {
 				menuView.txt_CurrentLife.text = "Life +1";
 				menuView.btn_ADS.interactable = true;
-				(menuView.btn_ADS.GetComponent<ImageScale>() as ImageScale).enabled = true;
+				menuView.btn_ADS.GetComponent<ImageScale>().enabled = true;
 			} else {
 				menuView.txt_CurrentLife.text = "MAX";
 				menuView.btn_ADS.interactable = false;
-				(menuView.btn_ADS.GetComponent<ImageScale>() as ImageScale).enabled = false;
+				menuView.btn_ADS.GetComponent<ImageScale>().enabled = false;
 			}
 			menuView.carContainer.gameObject.SetActive (false);
 		} else {

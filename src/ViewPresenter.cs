@@ -9,7 +9,7 @@ public class ViewPresenter : MonoBehaviour
 
 	protected void Awake()
 	{
-		this.view = base.GetComponent<View>();
+		view = GetComponent<View>();
 		OnRegister ();
 	}
 
