@@ -29,10 +29,9 @@ public class CarViewPresenter : MonoBehaviour
 			// At exactly 0 lives the hit object is handed to the free-life window and the game is
 			// paused.
 			if (StartGame.instance.playerManager.player.car.life == 0) {
-				GameViewPresenter o1 = StartGame.instance.viewDic[GameViewPresenter.Vname] as GameViewPresenter;
-				GameObject go = o as GameObject;
-				o1.gameView.start = false;
-				o1.ShowWindow (go);
+				GameViewPresenter gameView = StartGame.instance.viewDic[GameViewPresenter.Vname] as GameViewPresenter;
+				gameView.gameView.start = false;
+				gameView.ShowWindow (o as GameObject);
 				StartGame.instance.gameManager.GameState = GameState.PAUSE;
 			}else if(StartGame.instance.playerManager.player.car.life < 0){
 				GameViewPresenter gameView = StartGame.instance.viewDic[GameViewPresenter.Vname] as GameViewPresenter;

@@ -62,8 +62,7 @@ public class GameViewPresenter :MonoBehaviour
 			GetFreeLife ();
 			break;
 		case ViewEvent.GameOver:
-			GameOverArgs args = o as GameOverArgs;
-			GameOver (args);
+			GameOver (o as GameOverArgs);
 			break;
 		}
 	}

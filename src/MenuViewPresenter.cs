@@ -53,8 +53,7 @@ public class MenuViewPresenter :MonoBehaviour
 		case ViewEvent.MenuActive:
 			// This event must always carry a bool payload; any other value makes the unboxing
 			// throw.
-			bool b = (bool)o;
-			ShowOrHideMenuView (b);
+			ShowOrHideMenuView ((bool)o);
 			break;
 		case ViewEvent.Racing:
 			LoadScenePlay ();
@@ -253,7 +252,6 @@ public class MenuViewPresenter :MonoBehaviour
 		if (b) {
 			GameManagerA.GameStart ();
 
-			Player p = StartGame.instance.playerManager.player;
 			Car nextCar;
 			// The car last played is shown if there is one; otherwise the carManager's next car.
 			if (StartGame.instance.playerManager.player.car != null) {
@@ -261,7 +259,7 @@ public class MenuViewPresenter :MonoBehaviour
 			}else{
 				nextCar = StartGame.instance.carManager.GetNextCar();
 			}
-			UpdateShowPlayerInfo (p);
+			UpdateShowPlayerInfo (StartGame.instance.playerManager.player);
 			UpdateShowCarInfo (nextCar);
 			UpdateShowCarGameObject(nextCar.id);
 		}
