@@ -29,7 +29,7 @@ public class GameViewPresenter :MonoBehaviour
 	{
 		// Clears the first-run flag so the menu skips the background screen when it is next
 		// loaded.
-		StartGame.instance.setManager.set.isFrist = false;
+		StartGame.instance.setManager.set.isFirst = false;
 		GameObject carGo = StartGame.instance.gameManager.LoadCars ();
 		gameView.txt_Life.text = StartGame.instance.playerManager.player.car.life.ToString();
 		spawnParent = FindObjectOfType<SpawnParent> ();
@@ -120,7 +120,7 @@ public class GameViewPresenter :MonoBehaviour
 	public void GetFreeLife(){
 		StartGame.instance.isCoins = false;
 		GameManagerA.GetFreeCoint ();
-		PoolManager.Instance.HideObjet (colliderGo);
+		PoolManager.Instance.HideObject (colliderGo);
 		gameView.txt_Life.text = StartGame.instance.playerManager.player.car.life.ToString ();
 	}
 
@@ -132,7 +132,7 @@ public class GameViewPresenter :MonoBehaviour
 		//重置大地
 		PoolManager.Instance.EveryOneEnabled(true);
 
-		PoolManager.Instance.HideObjet (colliderGo);
+		PoolManager.Instance.HideObject (colliderGo);
 
 		//减命
 		StartGame.instance.playerManager.player.car.life--;

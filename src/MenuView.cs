@@ -73,17 +73,17 @@ public class MenuView: MonoBehaviour
 
 		btn_MoreGame.onClick.AddListener(OnBtnMoreClick);
 		btn_Back.onClick.AddListener(OnBtnBackClick);
-		btn_NextCar.onClick.AddListener(OnBtnNextClcik);
+		btn_NextCar.onClick.AddListener(OnBtnNextClick);
 		btn_LastCar.onClick.AddListener(OnBtnLastClick);
 		btn_Play.onClick.AddListener(OnBtnPlayClick);
 		btn_ToMenu.onClick.AddListener(OnBtnToMenuClick);
 		btn_BGM.onClick.AddListener(OnBtnBGMClick);
 		btn_Racing.onClick.AddListener(OnBtnRacingClick);
 		btn_Cancel.onClick.AddListener(OnBtnCancelClick);
-		btn_FreeCoins.onClick.AddListener(OnBtnFreeCosin);
+		btn_FreeCoins.onClick.AddListener(OnBtnFreeCoins);
 		btn_BuyCar.onClick.AddListener(OnBtnBuyCarClick);
 		btn_ADS.onClick.AddListener(OnBtnADSClick);
-		btn_FREE.onClick.AddListener (OnBtnFreeCosin);
+		btn_FREE.onClick.AddListener (OnBtnFreeCoins);
 		btn_Exit.onClick.AddListener (OnBtnExitClick);
 
 		// The presenter is added here so its Awake can subscribe to myClick before any click can
@@ -123,7 +123,7 @@ public class MenuView: MonoBehaviour
 		btn_ADS.GetComponent<ImageScale> ().enabled = false;
 	}
 
-	void OnBtnFreeCosin(){
+	void OnBtnFreeCoins(){
 		SoundManager.Instance.PlayAudio("btn_Click");
 		carContainer.gameObject.SetActive (true);
 		if (myClick != null) {
@@ -225,12 +225,12 @@ public class MenuView: MonoBehaviour
 		float nextCarLife = currentCarLife;
 		// The factors 200, 12 and 4 must match the divisors used in UpdateShowCarInfo, or the bar
 		// jumps at the end of the animation.
-		StartCoroutine(ChanageFillAmount (img_MaxSpeed, lastMaxSpeed, nextCarMaxSpeed, 200f));
-		StartCoroutine(ChanageFillAmount (img_MaxFuel, lastMaxFuel, nextCarMaxFuel, 12f));
-		StartCoroutine(ChanageFillAmount (img_CarLife, lastLife, nextCarLife, 4f));
+		StartCoroutine(ChangeFillAmount (img_MaxSpeed, lastMaxSpeed, nextCarMaxSpeed, 200f));
+		StartCoroutine(ChangeFillAmount (img_MaxFuel, lastMaxFuel, nextCarMaxFuel, 12f));
+		StartCoroutine(ChangeFillAmount (img_CarLife, lastLife, nextCarLife, 4f));
 	}
 
-	void OnBtnNextClcik()
+	void OnBtnNextClick()
 	{
 		SoundManager.Instance.PlayAudio("btn_Click");
 		float lastMaxSpeed = currentCarMaxSpeed;
@@ -242,13 +242,13 @@ public class MenuView: MonoBehaviour
 		float nextCarMaxSpeed = currentCarMaxSpeed;
 		float nextCarMaxFuel = currentCarMaxFuel;
 		float nextCarLife = currentCarLife;
-		StartCoroutine(ChanageFillAmount (img_MaxSpeed, lastMaxSpeed, nextCarMaxSpeed, 200f));
-		StartCoroutine(ChanageFillAmount (img_MaxFuel, lastMaxFuel, nextCarMaxFuel, 12f));
-		StartCoroutine(ChanageFillAmount (img_CarLife, lastLife, nextCarLife, 4f));
+		StartCoroutine(ChangeFillAmount (img_MaxSpeed, lastMaxSpeed, nextCarMaxSpeed, 200f));
+		StartCoroutine(ChangeFillAmount (img_MaxFuel, lastMaxFuel, nextCarMaxFuel, 12f));
+		StartCoroutine(ChangeFillAmount (img_CarLife, lastLife, nextCarLife, 4f));
 	}
 
-	public void HintWindow(bool acitve){
-		if (acitve) {
+	public void HintWindow(bool active){
+		if (active) {
 			img_HintWindow.SetActive (true);
 		} else {
 			img_HintWindow.SetActive (false);
@@ -281,7 +281,7 @@ public class MenuView: MonoBehaviour
 	/// Moves fillAmount by 1% of factor per frame toward to, then snaps to the exact value.
 	/// Example: factor 200, from 120 to 150 takes 15 frames of 2 units each.
 	/// </summary>
-	IEnumerator ChanageFillAmount(Image img, float from, float to, float factor)
+	IEnumerator ChangeFillAmount(Image img, float from, float to, float factor)
 	{
 		// 从大到小
 		if (from > to)

@@ -24,7 +24,7 @@ public class MenuViewPresenter :MonoBehaviour
 	{
 		// On first run only the background is shown; otherwise the menu opens straight onto the
 		// car display.
-		if (StartGame.instance.setManager.set.isFrist) {
+		if (StartGame.instance.setManager.set.isFirst) {
 			menuView.BGWindow (true);
 		}else{
 			menuView.BGWindow (false);

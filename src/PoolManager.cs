@@ -32,7 +32,7 @@ public class PoolManager : MonoBehaviour {
 	/// <summary>
 	/// Hides go back into the pool; null, as before the first free-life window, is passed over.
 	/// </summary>
-	public void HideObjet(GameObject go){
+	public void HideObject(GameObject go){
 		if (go) {
 			go.SetActive (false);
 		}

@@ -14,5 +14,5 @@ public class Set{
 			SoundManager.Instance.PlayBGM ("BGM");
 		}
 	}
-    public bool isFrist;
+    public bool isFirst;
 }

@@ -6,7 +6,7 @@ public class SetManager {
 	public List<AudioSource> audioList = new List<AudioSource>();
 	public SetManager(){
 		set = new Set ();
-		set.isFrist = true;
+		set.isFirst = true;
     }
 	public void SetMute(bool b){
 		for (int i = 0; i < audioList.Count; i++) {

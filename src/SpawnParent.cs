@@ -16,7 +16,7 @@ public class SpawnParent : MonoBehaviour {
 	void Update () {
 		GameManager gameManager = StartGame.instance.gameManager;
 		if (gameManager.start && gameManager.GameState == GameState.NORMAL && !Ahead ()) {
-			PoolManager.Instance.HideObjet (current);
+			PoolManager.Instance.HideObject (current);
 			SpawnCar ();
 		}
 	}

@@ -20,7 +20,7 @@ public class PlayTests : GameTest
 		Assert.Equal (0f, Vector3.Distance (GameObject.Find ("SpawnPoint").transform.position, Car.position));
 		Assert.Equal (100f, Find<CarView> ("Car0").MaxSpeed);
 		Assert.Equal ("1", TextOf ("txt_Life"));
-		Assert.False (Game.setManager.set.isFrist);
+		Assert.False (Game.setManager.set.isFirst);
 	}
 
 	[Fact]
